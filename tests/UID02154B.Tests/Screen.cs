@@ -15,7 +15,7 @@ namespace UID02154B.Tests
     public class Screen
     {
         /// <summary>The sample session on the chosen logon U01, posted back from a rendered page.</summary>
-        public const string Session = "ZZLiveBlock=SAMPLE&IsPostBack=1&Txt_Quick_Field=ZZLOOKUP_ANY_COLUMN&ZZP.UID02154A.XAUTHORIZED_AGENT=U01&";
+        public const string Session = "ZZLiveBlock=SAMPLE&IsPostBack=1&ZZP.UID02154A.XAUTHORIZED_AGENT=U01&";
         public readonly string DbName = Path.Combine(Path.GetTempPath(), "uid02154b-" + Guid.NewGuid().ToString("N") + ".db");
 
         public Screen()
