@@ -548,10 +548,10 @@ namespace Ixlelin.UserPanel {
                 if (objZZCDF_VContexts.getValue("CDF_TP_CODE") == "D") {
                     _AComponent = new WebDateBox();
                 }
-                else if (objZZCDF_VContexts.getValue("CDF_CODE") == "L") {
+                else if (objZZCDF_VContexts.getValue("CDF_TP_CODE") == "L") {
                     _AComponent = new WebCheckBox();
                 }
-                else if (objZZCDF_VContexts.getValue("CDF_CODE") == "N") {
+                else if (objZZCDF_VContexts.getValue("CDF_TP_CODE") == "N") {
                     _AComponent = new WebFloatBox();
                 }
                 else {
