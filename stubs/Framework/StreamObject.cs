@@ -267,8 +267,8 @@ namespace Dot.StreamObject
             string table;
             Dictionary<string, PropertyInfo> map = Map(criteria.EntityType, out table);
             string where = criteria.Where.Sql(name => Column(table, name), this);
-            string order = string.Join(", ", criteria.Orders.Where(o => Column(table, o.Item1) != null)
-                .Select(o => Column(table, o.Item1) + (o.Item2 ? " ASC" : " DESC")));
+            string order = string.Join(", ", criteria.Orders.Select(o => Tuple.Create(Column(table, o.Item1), o.Item2))
+                .Where(o => o.Item1 != null).Select(o => o.Item1 + (o.Item2 ? " ASC" : " DESC")));
             List<T> entitys = new List<T>();
             foreach (VContexts row in Rows("SELECT * FROM " + table + (where != "" ? " WHERE " + where : "")
                 + (order != "" ? " ORDER BY " + order : "") + (criteria.Top > 0 ? " LIMIT " + criteria.Top : "")))

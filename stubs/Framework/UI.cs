@@ -80,15 +80,15 @@ namespace Ixlelin.Framework.UI
 
     public class XForm
     {
-        internal readonly List<AComponent> Objects = new List<AComponent>();
+        private readonly List<AComponent> _Objects = new List<AComponent>();
         private readonly List<AComponent> _AuthObjects = new List<AComponent>();
         public string UID_CODE { get; set; }
         public string DbName { get; set; }
-        public void AddObject(AComponent component) { Objects.Add(component); }
+        public void AddObject(AComponent component) { _Objects.Add(component); }
         /// <summary>A field shown after the others, for a user with the right to see it.</summary>
         public void AuthObject(AComponent component) { _AuthObjects.Add(component); }
         public void AddXDepend(List<string> depends) { }
-        internal IEnumerable<AComponent> All { get { return Objects.OrderBy(c => c.Index).Concat(_AuthObjects); } }
+        internal IEnumerable<AComponent> All { get { return _Objects.OrderBy(c => c.Index).Concat(_AuthObjects); } }
     }
 
     public class WebOption

@@ -51,7 +51,7 @@ namespace UID02154B.Tests
             string page = _Screen.Post("ZZEventArgs=RETRIEVE," + code + "&Txt_ZNRIGHTM_UID_CODE=UID02001A&Txt_ZNRIGHTM_ACCESS_RT_CODE01=EDITED");
 
             Assert.Equal("UID02001A", Screen.Field(page, "UID_CODE"));
-            Assert.Equal("Sales orders", Screen.Field(page.Replace("VARIABLE_UID_NAME01", "ZNRIGHTM_UID_NAME01"), "UID_NAME01"));
+            Assert.Equal("Sales orders", Screen.Field(page, "UID_NAME01"));
             Assert.Equal("", Screen.Field(page, "ACCESS_RT_CODE01"));
         }
 

@@ -18,7 +18,7 @@ namespace UID02154B.Tests
 
             Assert.Equal("", Screen.Messages(page));
             Assert.Equal("0010 PRINT ADMIN  HQIT50", _Screen.Exec(Grant + "'UID02154B'"));
-            Assert.Equal("User program rights", Screen.Field(page.Replace("VARIABLE_UID_NAME01", "ZNRIGHTM_UID_NAME01"), "UID_NAME01"));
+            Assert.Equal("User program rights", Screen.Field(page, "UID_NAME01"));
             Assert.Equal("ADMIN", Screen.Field(page, "UZADD_USER"));
             Assert.Equal("HQ", Screen.Field(page, "USECURITY_CODE1"));
         }

@@ -55,7 +55,7 @@ namespace UID02154B.Tests
 
         public static string Field(string page, string name)
         {
-            Match field = Regex.Match(page, "name=\"Txt_ZNRIGHTM_" + name + "\"( value=\"([^\"]*)\")?([^>]*)>|id=\"Txt_ZNRIGHTM_" + name + "\">([^<]*)<");
+            Match field = Regex.Match(page, "name=\"Txt_[A-Z]+_" + name + "\"( value=\"([^\"]*)\")?([^>]*)>|id=\"Txt_ZNRIGHTM_" + name + "\">([^<]*)<");
             return field.Groups[4].Success ? field.Groups[4].Value : field.Groups[2].Success ? field.Groups[2].Value : field.Groups[3].Value.Contains("checked") ? "on" : "";
         }
 
