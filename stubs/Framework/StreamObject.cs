@@ -115,6 +115,8 @@ namespace Dot.StreamObject
         private readonly SqliteConnection _Connection;
         private SqliteTransaction _Transaction;
         private readonly Dictionary<string, object> _Args = new Dictionary<string, object>();
+        /// <summary>The schema does not change while a context is open, so each table's columns are read once.</summary>
+        private readonly Dictionary<string, List<VContexts>> _Columns = new Dictionary<string, List<VContexts>>(StringComparer.OrdinalIgnoreCase);
 
         public StreamContext(string DbName)
         {
@@ -189,7 +191,10 @@ namespace Dot.StreamObject
         /// <summary>The columns of a table as the schema has them: name, and pk above 0 for a key column.</summary>
         internal List<VContexts> Columns(string table)
         {
-            return Rows("SELECT name, pk FROM pragma_table_info(" + Arg(table) + ")");
+            List<VContexts> columns;
+            if (!_Columns.TryGetValue(table, out columns))
+                _Columns[table] = columns = Rows("SELECT name, pk FROM pragma_table_info(" + Arg(table) + ")");
+            return columns;
         }
 
         /// <summary>TABLE.COLUMN for a name that is a column of the table, else null.</summary>
