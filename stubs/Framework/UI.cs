@@ -330,8 +330,9 @@ namespace Ixlelin.Framework.UI
                 w.Write("<table class=\"grid\"><tr><th></th>" + string.Concat(grid.Wxf.Columns.Select(c => "<th>" + Encode(c.Name) + "</th>")) + "</tr>\n");
                 foreach (WxfRow row in grid.Wxf.Rows)
                 {
-                    w.Write("<tr" + (row.PK_DATA == grid.Pointer_Value ? " class=\"current\"" : "") + "><td><button type=\"submit\" name=\"ZZEventArgs\" value=\"RETRIEVE,PICKUP\" formaction=\""
-                        + Encode(_Path + "?ZZEventOpts=" + HttpUtility.UrlEncode(row.PK_DATA)) + "\">" + (row.PK_DATA == grid.Pointer_Value ? "&#9654;" : "&#9655;") + "</button></td>");
+                    bool current = row.PK_DATA == grid.Pointer_Value;
+                    w.Write("<tr" + (current ? " class=\"current\"" : "") + "><td><button type=\"submit\" name=\"ZZEventArgs\" value=\"RETRIEVE,PICKUP\" formaction=\""
+                        + Encode(_Path + "?ZZEventOpts=" + HttpUtility.UrlEncode(row.PK_DATA)) + "\">" + (current ? "&#9654;" : "&#9655;") + "</button></td>");
                     w.Write(string.Concat(grid.Wxf.Columns.Select(c => "<td>" + Encode(row[c.Name]) + "</td>")) + "</tr>\n");
                 }
                 w.Write("</table>\n");
