@@ -521,6 +521,7 @@ namespace Ixlelin.UserPanel
                     }
                     objRetrieveEntity.OrderBy("UID_CODE", !_OrderByAsc);
                     break;
+                case "CANCEL": objRetrieveEntity.OrderBy("UID_CODE", _OrderByAsc); break;
                 case "LOOKUP":
                     Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_COLUMN_NAME...[" + objEventArgs.Data["LOOKUP_COLUMN_NAME"]);
                     Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_DATA...[" + objEventArgs.Data["LOOKUP_DATA"]);
@@ -557,7 +558,6 @@ namespace Ixlelin.UserPanel
                     }    
                     objRetrieveEntity.OrderBy("UID_CODE", _OrderByAsc);
                     break;
-                case "CANCEL":
                 default: 
                     if (_Entity.LOGON_ID != "")
                     {

@@ -43,16 +43,18 @@ namespace UID02154B.Tests
             Assert.Equal(from, Screen.Field(page, "UID_CODE"));
         }
 
-        [Theory]
-        [InlineData("CANCEL")]
-        [InlineData("KEY")]
-        public void CancelAndAKeyRetrieveShowTheGrantOfThePostedKey(string code)
+        [Fact]
+        public void CancelShowsTheLogonsFirstGrantAndAKeyRetrieveTheGrantOfThePostedKey()
         {
-            string page = _Screen.Post("ZZEventArgs=RETRIEVE," + code + "&Txt_ZNRIGHTM_UID_CODE=UID02001A&Txt_ZNRIGHTM_ACCESS_RT_CODE01=EDITED");
+            string cancelled = _Screen.Post("ZZEventArgs=RETRIEVE,CANCEL&Txt_ZNRIGHTM_UID_CODE=UID02001A&Txt_ZNRIGHTM_ACCESS_RT_CODE01=EDITED");
+            string found = _Screen.Post("ZZEventArgs=RETRIEVE,KEY&Txt_ZNRIGHTM_UID_CODE=UID02001A&Txt_ZNRIGHTM_ACCESS_RT_CODE01=EDITED");
 
-            Assert.Equal("UID02001A", Screen.Field(page, "UID_CODE"));
-            Assert.Equal("Sales orders", Screen.Field(page, "UID_NAME01"));
-            Assert.Equal("", Screen.Field(page, "ACCESS_RT_CODE01"));
+            Assert.Equal("UID01001A", Screen.Field(cancelled, "UID_CODE"));
+            Assert.Equal("Customers", Screen.Field(cancelled, "UID_NAME01"));
+            Assert.Equal("PRINT", Screen.Field(cancelled, "ACCESS_RT_CODE01"));
+            Assert.Equal("UID02001A", Screen.Field(found, "UID_CODE"));
+            Assert.Equal("Sales orders", Screen.Field(found, "UID_NAME01"));
+            Assert.Equal("", Screen.Field(found, "ACCESS_RT_CODE01"));
         }
 
         [Fact]
