@@ -390,8 +390,8 @@ namespace Ixlelin.UserPanel
 
             QueryRows _QueryRows = new QueryRows(Trans);
             _QueryRows.CommandText = _Target.SQLStatement;
-            // The reader is capped at 10 rows separately from the Restrict value above.
-            _QueryRows.Top = 10;
+            // The reader reads as many rows as the statement's Restrict allows.
+            _QueryRows.Top = _Statement.Restrict;
             _QueryRows.Open();
 
             Wxf _Wxf = new Wxf();
@@ -825,7 +825,9 @@ namespace Ixlelin.UserPanel
             objCondition.Equals("LOGON_ID", _Entity.LOGON_ID);
             objCondition.Equals("UID_CODE", _Entity.UID_CODE);
             // The row is looked up under the update permission rather than the access permission.
-            // A row the user may see but not update is therefore reported as DataNotFd.
+            // A row the user may see but not update is therefore reported as DataNotFd. Verify
+            // left TABLE_NAME at a master table, so it is reset to the rights table first.
+            _DataPermission.TABLE_NAME = "ZNRIGHTM";
             _DataPermission.UpdateCondition(objCondition);
             EntityObject _Target = Trans.RetrieveEntity(objRetrieveEntity);
             if (_Target != null)

@@ -115,7 +115,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "UID_CODE";
 
                     _UID02154BV.ZZPanels["UID02154B", "lookup"] = _UID02154BV.ZZLookup;
-                    _UID02154BV.ZZPanels["UID02154B", "column"] = _UID02154BV.ZZLookup;
+                    _UID02154BV.ZZPanels["UID02154B", "column"] = _UID02154BV.ZZWebOption;
                 }
             }
             else if (cDefined_Code == "PICKUP")
@@ -333,8 +333,8 @@ namespace Ixlelin.UserPanel
 			}
 			catch (LogisticException EX)
 			{
-				// Only a LogisticException reaches the user as a validation message. Other
-				// exceptions are only logged.
+				// A LogisticException reaches the user as a validation message. Other exceptions
+				// reach the user as SystemError, and their details are only logged.
 				_UID02154BV.Exceptions.Add(EX);			
 				ZZTrace.Error(ZFILE_NAME, EX);
                 try
@@ -350,6 +350,7 @@ namespace Ixlelin.UserPanel
 			}
 			catch(Exception EX)
 			{
+				_UID02154BV.Exceptions.Add(new LogisticException("UID02154B", "SystemError", ""));
 				ZZTrace.Error(ZFILE_NAME, EX);
                 try
                 {

@@ -105,6 +105,11 @@ namespace UID02154B.Tests
             Assert.Contains("name=\"Txt_Quick_Search\" value=\"EXP\"", page);
             Assert.Equal(new[] { "*U01/UID03001A" }, Screen.Grid(page));
             Assert.Equal("EXPORT", Screen.Field(page, "ACCESS_RT_CODE01"));
+
+            string noColumn = _Screen.PostBack(_Screen.Post("ZZEventArgs=RETRIEVE,LOOKUP&Txt_Quick_Search=UID03"), "ZZEventArgs=RETRIEVE,ACTIVETAB&Txt_ZNRIGHTM_UID_CODE=UID03001A");
+            string again = _Screen.PostBack(noColumn, "ZZEventArgs=RETRIEVE,LOOKUP&Txt_Quick_Search=UID02");
+            Assert.Equal("UID02001A", Screen.Field(again, "UID_CODE"));
+            Assert.Equal(new[] { "*U01/UID02001A" }, Screen.Grid(again));
         }
 
         [Fact]
@@ -138,6 +143,8 @@ namespace UID02154B.Tests
             Assert.Equal("Customers", grants.Rows[0]["ABBR_NAME"]);
             Assert.Equal("UID01001A", Assert.Single(model.Search(printed, new UID02154BE()).Wxf.Rows)["UID_CODE"]);
             Assert.Equal(2, model.Search(top, new UID02154BE()).Wxf.Rows.Count);
+            _Screen.Exec("INSERT INTO ZNRIGHTM (LOGON_ID, UID_CODE) WITH RECURSIVE n(i) AS (SELECT 10 UNION ALL SELECT i + 1 FROM n WHERE i < 19) SELECT 'U03', 'UID099' || i FROM n");
+            Assert.Equal(13, model.Search(new XEventArgs { Top = 12 }, new UID02154BE()).Wxf.Rows.Count);
 
             _Screen.Exec("UPDATE ZNRIGHTM SET ALLOW_ACCESS = 0 WHERE LOGON_ID = 'ADMIN'");
             UID02154BE refused = model.Search(all, new UID02154BE());

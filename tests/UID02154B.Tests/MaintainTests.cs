@@ -55,6 +55,7 @@ namespace UID02154B.Tests
         [InlineData("UPDATE ZNRIGHTM SET ALLOW_UPDATE = 0 WHERE LOGON_ID = 'ADMIN'", "U01", "UID01001A", "<li>UID02154B NotUpdateRight </li>")]
         [InlineData("", "", "UID01001A&Txt_ZNRIGHTM_ACCESS_RT_CODE01=NOSUCH", "<li>LOGON_ID DataMiss </li><li>ACCESS_RT_CODE01 DataNotFd NOSUCH</li>")]
         [InlineData("", "U01", "UID02154B", "<li>UID_CODE DataNotFd </li>")]
+        [InlineData("CREATE TRIGGER FROZEN BEFORE UPDATE ON ZNRIGHTM BEGIN SELECT RAISE(ABORT, 'frozen'); END", "U01", "UID01001A", "<li>UID02154B SystemError </li>")]
         public void UpdateRefusesAndWritesNothing(string setup, string logon, string program, string messages)
         {
             if (setup != "") _Screen.Exec(setup);
