@@ -47,7 +47,6 @@ namespace Ixlelin.UserPanel
             _UID02154BV.OnInit(objHttpContext);
             // DbName has to be copied from the view during init because Process opens the
             // StreamContext on it.
-            base.DbName = _UID02154BV.DbName; //FOR TRANSACTION
             base.DbName = _UID02154BV.DbName;
             base.ZZEventArgs = _UID02154BV.ZZEventArgs;
             base.ZZVIEW_STATUS_CODE = _UID02154BV.ZZVIEW_STATUS_CODE;
