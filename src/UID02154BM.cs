@@ -399,13 +399,11 @@ namespace Ixlelin.UserPanel
             _Wxf.XDeclareStart();
 
             ZZCOLUMN _ZZCOLUMN;
-            AttributeMapping _AttributeMapping;
             // The grid columns are declared in AttributeMappings order. The row loop below reads
             // the result columns by position in that same order, so the query's column order and
             // the mappings must stay aligned.
-            foreach (AttributeMapping _N1 in _Target.AttributeMappings)
+            foreach (AttributeMapping _AttributeMapping in _Target.AttributeMappings)
             {
-                _AttributeMapping = (AttributeMapping)_N1;
                 _Wxf.XDeclare(_AttributeMapping);
             }
             _Wxf.XDeclareFinal();
@@ -425,9 +423,8 @@ namespace Ixlelin.UserPanel
                 _PK_DATA = "";
                 _Wxf.AddNew();
                 i = 0;
-                foreach (AttributeMapping _N1 in _Target.AttributeMappings)
+                foreach (AttributeMapping _AttributeMapping in _Target.AttributeMappings)
                 {
-                    _AttributeMapping = (AttributeMapping)_N1;
                     _Data = _QueryRows[i];
                     _Wxf[_AttributeMapping.Name] = _Data;
                     // Loads the column definition so that PK_COLUMN_BIT reflects this mapping's
