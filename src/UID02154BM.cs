@@ -465,7 +465,6 @@ namespace Ixlelin.UserPanel
                 return _Entity;
             }
 
-            List<UID02154BE> _Entitys = new List<UID02154BE>();
             CriteriaRetrieve objRetrieveEntity = new CriteriaRetrieve(typeof(Ixlelin.Entity.ZNRIGHTMEntity));
             objRetrieveEntity.Top = objEventArgs.Top;
             objCondition = objRetrieveEntity.NewCondition();
